@@ -177,8 +177,9 @@ namespace Bat_Search_Play
             System.DateTime ConvDateTime;
             try 
             {
-                // With no backslash, LastIndexOf gives -1, so the whole name is kept.
-                String NDTime = FileNameGiven.Substring(FileNameGiven.LastIndexOf('\\')+1);
+                // The name is cut after the last directory separator. With none, LastIndexOf gives
+                // -1, so the whole name is kept.
+                String NDTime = FileNameGiven.Substring(FileNameGiven.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 
                 // The name is cut at the first dot. A name with no dot makes Substring throw, and
                 // the catch below handles it.

@@ -609,6 +609,7 @@ namespace Bat_Search_Play
                     System.IO.Directory.SetCurrentDirectory(ListBoxBaseFolder);
                     System.IO.Directory.SetCurrentDirectory(Thefolder);
                     files = System.IO.Directory.GetFiles(".", "*.bmp", System.IO.SearchOption.TopDirectoryOnly);
+                    Array.Sort(files);
                 }
                 catch ( Exception Er)
                 {
@@ -831,7 +832,7 @@ namespace Bat_Search_Play
                     ExportLine.SiteText = exp.AssignedSite;
                     // Each new site gets its own array. Reusing ExportLine is fine because the
                     // previous entry keeps the array it was given.
-                    ExportLine.SppCount = new int[BatRecording.NUMDISTINCT_SPECIES];
+                    ExportLine.SppCount = new int[BatRecording.BatCategories.CATS];
                     ExportLine.SppCount[exp.AssignedBatCategory] = 1;
                     Export_List.Add(ExportLine);
                 }
@@ -840,7 +841,7 @@ namespace Bat_Search_Play
             foreach (SiteSPPCount exp in Export_List)
             {
                 exportLine = exp.SiteText;
-                for (int i = 0; i < BatRecording.NUMDISTINCT_SPECIES; i++)
+                for (int i = 0; i < BatRecording.BatCategories.CATS; i++)
                 {
                     exportLine = exportLine + "," + exp.SppCount[i].ToString();
                 }

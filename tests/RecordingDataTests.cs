@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Bat_Search_Play.Tests
+{
+    /// <summary>
+    /// Each job of the main window, run through RecordingData as Form1 joins it. OpenData and
+    /// SaveData change the process's current directory, so these tests stay in one class and run
+    /// one at a time.
+    /// </summary>
+    public class RecordingDataTests : IDisposable
+    {
+        readonly String BaseFolder = Path.Combine(Path.GetTempPath(), "BatSearchTest" + Guid.NewGuid().ToString("N"));
+        readonly RecordingData RecData = new RecordingData();
+
+        public RecordingDataTests()
+        {
+            RecData.Clear();
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(BaseFolder, true);
+        }
+
+        /// <summary>
+        /// Makes a site folder holding empty bitmap files with the names given.
+        /// </summary>
+        void MakeSite(String Site, params String[] Names)
+        {
+            Directory.CreateDirectory(Path.Combine(BaseFolder, Site));
+            foreach (String Name in Names)
+            {
+                File.WriteAllBytes(Path.Combine(BaseFolder, Site, Name + ".bmp"), new byte[0]);
+            }
+        }
+
+        /// <summary>
+        /// Opens the survey folder as Form1 does and selects the named site.
+        /// </summary>
+        int? Open(String Site)
+        {
+            String[] Folders = null;
+            RecData.Clear();
+            int? Mismatches = RecData.OpenData(BaseFolder, ref Folders);
+            RecData.SetWhichFolder(Array.IndexOf(Directory.GetDirectories(BaseFolder), Path.Combine(BaseFolder, Site)));
+            RecData.SetWhichFile(1);
+            return Mismatches;
+        }
+
+        [Fact]
+        public void OpenAndBrowseStepsThroughTheNightInTimeOrder()
+        {
+            MakeSite("SiteA", "20050101_235959", "20050101_203000", "notes", "20050101_190000", "20050101_215359", "20050101_221500");
+            MakeSite("Empty");
+
+            Assert.Equal(0, Open("SiteA"));
+            Assert.Equal(6, RecData.FilesInFolder);
+            DateTime[] Expected = { new DateTime(2005, 1, 1, 19, 0, 0), new DateTime(2005, 1, 1, 20, 30, 0), new DateTime(2005, 1, 1, 21, 53, 59), new DateTime(2005, 1, 1, 22, 15, 0), new DateTime(2005, 1, 1, 23, 59, 59), DateTime.MaxValue };
+            for (int i = 0; i < Expected.Length; i++)
+            {
+                Assert.Equal(Expected[i], RecData.RecordingTime(RecData.WhichFile));
+                Assert.Equal(i < Expected.Length - 1, RecData.SetWhichFile(RecData.WhichFile + 1));
+            }
+            Assert.Equal("notes.bmp", Path.GetFileName(RecData.CurrentRecording.RecordingFileName));
+            Assert.True(RecData.SetWhichFile(1));
+            Assert.False(RecData.SetWhichFile(RecData.WhichFile - 1));
+
+            Open("Empty");
+            Assert.Equal(0, RecData.FilesInFolder);
+            Assert.Null(RecData.CurrentRecording);
+        }
+    }
+}
