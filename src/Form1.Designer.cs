@@ -29,9 +29,23 @@ namespace Bat_Search_Play
         private void InitializeComponent()
         {
             this.OpenButton = new System.Windows.Forms.Button();
+            this.SaveButton = new System.Windows.Forms.Button();
+            this.FixButton = new System.Windows.Forms.Button();
+            this.DeleteButton = new System.Windows.Forms.Button();
             this.PreviousButton = new System.Windows.Forms.Button();
             this.NextButton = new System.Windows.Forms.Button();
             this.SiteListBox = new System.Windows.Forms.ListBox();
+            this.CategoryLabel = new System.Windows.Forms.Label();
+            this.CategoryComboBox = new System.Windows.Forms.ComboBox();
+            this.SiteLabel = new System.Windows.Forms.Label();
+            this.SiteTextBox = new System.Windows.Forms.TextBox();
+            this.ObserverLabel = new System.Windows.Forms.Label();
+            this.ObserverTextBox = new System.Windows.Forms.TextBox();
+            this.EastingLabel = new System.Windows.Forms.Label();
+            this.EastingTextBox = new System.Windows.Forms.TextBox();
+            this.NorthingLabel = new System.Windows.Forms.Label();
+            this.NorthingTextBox = new System.Windows.Forms.TextBox();
+            this.PositionLabel = new System.Windows.Forms.Label();
             this.FileNumberLabel = new System.Windows.Forms.Label();
             this.FileNameLabel = new System.Windows.Forms.Label();
             this.FileTimeLabel = new System.Windows.Forms.Label();
@@ -51,6 +65,39 @@ namespace Bat_Search_Play
             this.OpenButton.Text = "Open";
             this.OpenButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.OpenButton.Click += new System.EventHandler(this.OpenButton_Click);
+            // 
+            // SaveButton
+            // 
+            this.SaveButton.Enabled = false;
+            this.SaveButton.Image = global::Bat_Search_Play.Properties.Resources.SaveHL;
+            this.SaveButton.Location = new System.Drawing.Point(104, 8);
+            this.SaveButton.Name = "SaveButton";
+            this.SaveButton.Size = new System.Drawing.Size(90, 28);
+            this.SaveButton.TabIndex = 1;
+            this.SaveButton.Text = "Save";
+            this.SaveButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.SaveButton.Click += new System.EventHandler(this.SaveButton_Click);
+            // 
+            // FixButton
+            // 
+            this.FixButton.Enabled = false;
+            this.FixButton.Location = new System.Drawing.Point(200, 8);
+            this.FixButton.Name = "FixButton";
+            this.FixButton.Size = new System.Drawing.Size(90, 28);
+            this.FixButton.TabIndex = 2;
+            this.FixButton.Text = "Fix";
+            this.FixButton.Click += new System.EventHandler(this.FixButton_Click);
+            // 
+            // DeleteButton
+            // 
+            this.DeleteButton.Image = global::Bat_Search_Play.Properties.Resources.delete;
+            this.DeleteButton.Location = new System.Drawing.Point(296, 8);
+            this.DeleteButton.Name = "DeleteButton";
+            this.DeleteButton.Size = new System.Drawing.Size(90, 28);
+            this.DeleteButton.TabIndex = 3;
+            this.DeleteButton.Text = "Delete";
+            this.DeleteButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.DeleteButton.Click += new System.EventHandler(this.DeleteButton_Click);
             // 
             // PreviousButton
             // 
@@ -82,6 +129,88 @@ namespace Bat_Search_Play
             this.SiteListBox.Size = new System.Drawing.Size(220, 186);
             this.SiteListBox.TabIndex = 10;
             this.SiteListBox.SelectedIndexChanged += new System.EventHandler(this.SiteListBox_SelectedIndexChanged);
+            // 
+            // CategoryLabel
+            // 
+            this.CategoryLabel.Location = new System.Drawing.Point(8, 238);
+            this.CategoryLabel.Name = "CategoryLabel";
+            this.CategoryLabel.Size = new System.Drawing.Size(220, 16);
+            this.CategoryLabel.Text = "Category";
+            // 
+            // CategoryComboBox
+            // 
+            this.CategoryComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.CategoryComboBox.Location = new System.Drawing.Point(8, 254);
+            this.CategoryComboBox.Name = "CategoryComboBox";
+            this.CategoryComboBox.Size = new System.Drawing.Size(220, 21);
+            this.CategoryComboBox.TabIndex = 11;
+            this.CategoryComboBox.SelectedIndexChanged += new System.EventHandler(this.CategoryComboBox_SelectedIndexChanged);
+            // 
+            // SiteLabel
+            // 
+            this.SiteLabel.Location = new System.Drawing.Point(8, 282);
+            this.SiteLabel.Name = "SiteLabel";
+            this.SiteLabel.Size = new System.Drawing.Size(220, 16);
+            this.SiteLabel.Text = "Site";
+            // 
+            // SiteTextBox
+            // 
+            this.SiteTextBox.Location = new System.Drawing.Point(8, 298);
+            this.SiteTextBox.Name = "SiteTextBox";
+            this.SiteTextBox.Size = new System.Drawing.Size(220, 20);
+            this.SiteTextBox.TabIndex = 12;
+            this.SiteTextBox.TextChanged += new System.EventHandler(this.SiteTextBox_TextChanged);
+            // 
+            // ObserverLabel
+            // 
+            this.ObserverLabel.Location = new System.Drawing.Point(8, 326);
+            this.ObserverLabel.Name = "ObserverLabel";
+            this.ObserverLabel.Size = new System.Drawing.Size(220, 16);
+            this.ObserverLabel.Text = "Observer";
+            // 
+            // ObserverTextBox
+            // 
+            this.ObserverTextBox.Location = new System.Drawing.Point(8, 342);
+            this.ObserverTextBox.Name = "ObserverTextBox";
+            this.ObserverTextBox.Size = new System.Drawing.Size(220, 20);
+            this.ObserverTextBox.TabIndex = 13;
+            this.ObserverTextBox.TextChanged += new System.EventHandler(this.ObserverTextBox_TextChanged);
+            // 
+            // EastingLabel
+            // 
+            this.EastingLabel.Location = new System.Drawing.Point(8, 370);
+            this.EastingLabel.Name = "EastingLabel";
+            this.EastingLabel.Size = new System.Drawing.Size(105, 16);
+            this.EastingLabel.Text = "Easting (NZTM)";
+            // 
+            // EastingTextBox
+            // 
+            this.EastingTextBox.Location = new System.Drawing.Point(8, 386);
+            this.EastingTextBox.Name = "EastingTextBox";
+            this.EastingTextBox.Size = new System.Drawing.Size(105, 20);
+            this.EastingTextBox.TabIndex = 14;
+            this.EastingTextBox.TextChanged += new System.EventHandler(this.EastingTextBox_TextChanged);
+            // 
+            // NorthingLabel
+            // 
+            this.NorthingLabel.Location = new System.Drawing.Point(123, 370);
+            this.NorthingLabel.Name = "NorthingLabel";
+            this.NorthingLabel.Size = new System.Drawing.Size(105, 16);
+            this.NorthingLabel.Text = "Northing (NZTM)";
+            // 
+            // NorthingTextBox
+            // 
+            this.NorthingTextBox.Location = new System.Drawing.Point(123, 386);
+            this.NorthingTextBox.Name = "NorthingTextBox";
+            this.NorthingTextBox.Size = new System.Drawing.Size(105, 20);
+            this.NorthingTextBox.TabIndex = 15;
+            this.NorthingTextBox.TextChanged += new System.EventHandler(this.NorthingTextBox_TextChanged);
+            // 
+            // PositionLabel
+            // 
+            this.PositionLabel.Location = new System.Drawing.Point(8, 412);
+            this.PositionLabel.Name = "PositionLabel";
+            this.PositionLabel.Size = new System.Drawing.Size(220, 16);
             // 
             // FileNumberLabel
             // 
@@ -125,9 +254,23 @@ namespace Bat_Search_Play
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(1290, 810);
             this.Controls.Add(this.OpenButton);
+            this.Controls.Add(this.SaveButton);
+            this.Controls.Add(this.FixButton);
+            this.Controls.Add(this.DeleteButton);
             this.Controls.Add(this.PreviousButton);
             this.Controls.Add(this.NextButton);
             this.Controls.Add(this.SiteListBox);
+            this.Controls.Add(this.CategoryLabel);
+            this.Controls.Add(this.CategoryComboBox);
+            this.Controls.Add(this.SiteLabel);
+            this.Controls.Add(this.SiteTextBox);
+            this.Controls.Add(this.ObserverLabel);
+            this.Controls.Add(this.ObserverTextBox);
+            this.Controls.Add(this.EastingLabel);
+            this.Controls.Add(this.EastingTextBox);
+            this.Controls.Add(this.NorthingLabel);
+            this.Controls.Add(this.NorthingTextBox);
+            this.Controls.Add(this.PositionLabel);
             this.Controls.Add(this.FileNumberLabel);
             this.Controls.Add(this.FileNameLabel);
             this.Controls.Add(this.FileTimeLabel);
@@ -144,9 +287,23 @@ namespace Bat_Search_Play
         #endregion
 
         private System.Windows.Forms.Button OpenButton;
+        private System.Windows.Forms.Button SaveButton;
+        private System.Windows.Forms.Button FixButton;
+        private System.Windows.Forms.Button DeleteButton;
         private System.Windows.Forms.Button PreviousButton;
         private System.Windows.Forms.Button NextButton;
         private System.Windows.Forms.ListBox SiteListBox;
+        private System.Windows.Forms.Label CategoryLabel;
+        private System.Windows.Forms.ComboBox CategoryComboBox;
+        private System.Windows.Forms.Label SiteLabel;
+        private System.Windows.Forms.TextBox SiteTextBox;
+        private System.Windows.Forms.Label ObserverLabel;
+        private System.Windows.Forms.TextBox ObserverTextBox;
+        private System.Windows.Forms.Label EastingLabel;
+        private System.Windows.Forms.TextBox EastingTextBox;
+        private System.Windows.Forms.Label NorthingLabel;
+        private System.Windows.Forms.TextBox NorthingTextBox;
+        private System.Windows.Forms.Label PositionLabel;
         private System.Windows.Forms.Label FileNumberLabel;
         private System.Windows.Forms.Label FileNameLabel;
         private System.Windows.Forms.Label FileTimeLabel;

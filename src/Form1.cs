@@ -23,12 +23,19 @@ namespace Bat_Search_Play
         /// order of RecData's folder slots.
         /// </summary>
         String BaseFolder;
+
+        /// <summary>
+        /// Converts the NZTM easting and northing typed into latitude and longitude.
+        /// </summary>
+        NZTM200 Position = new NZTM200();
         #endregion
 
         public Form1()
         {
             InitializeComponent();
             RecData.Clear();
+            CategoryComboBox.Items.AddRange(BatRecording.BatCategories.CatStrings);
+            Position.initialise();
         }
 
         #region Open and browse
@@ -52,6 +59,8 @@ namespace Bat_Search_Play
                 // OpenData writes at most 10 messages over the folder names, from slot 0 on.
                 MessageBox.Show(String.Join(Environment.NewLine, Folders, 0, Math.Min(Mismatches.Value, 10)), "Open");
             }
+            SaveButton.Enabled = true;
+            FixButton.Enabled = true;
             ListSites();
         }
 
@@ -115,8 +124,18 @@ namespace Bat_Search_Play
                 FileNumberLabel.Text = "No recordings";
                 FileNameLabel.Text = "";
                 FileTimeLabel.Text = "";
+                CategoryComboBox.SelectedIndex = -1;
+                SiteTextBox.Text = "";
+                ObserverTextBox.Text = "";
+                EastingTextBox.Text = "";
+                NorthingTextBox.Text = "";
                 return;
             }
+            CategoryComboBox.SelectedIndex = RecData.AssignedCat(RecData.WhichFile);
+            SiteTextBox.Text = Current.AssignedSite;
+            ObserverTextBox.Text = Current.AssignedUser;
+            EastingTextBox.Text = Current.RecordingEasting;
+            NorthingTextBox.Text = Current.RecordingNorthing;
             FileNumberLabel.Text = "File " + RecData.WhichFile + " of " + RecData.FilesInFolder;
             FileNameLabel.Text = Path.GetFileName(Current.RecordingFileName);
             DateTime? Time = RecData.RecordingTime(RecData.WhichFile);
@@ -132,6 +151,99 @@ namespace Bat_Search_Play
             catch (Exception Er)
             {
                 FileNameLabel.Text += " (" + Er.Message + ")";
+            }
+        }
+        #endregion
+
+        #region Classify and describe the current recording
+        private void CategoryComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (RecData.CurrentRecording != null && CategoryComboBox.SelectedIndex >= 0)
+            {
+                RecData.CurrentRecording.AssignedBatCategory = CategoryComboBox.SelectedIndex;
+            }
+        }
+
+        private void SiteTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                RecData.CurrentRecording.AssignedSite = SiteTextBox.Text;
+            }
+        }
+
+        private void ObserverTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                RecData.CurrentRecording.AssignedUser = ObserverTextBox.Text;
+            }
+        }
+
+        private void EastingTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                RecData.CurrentRecording.RecordingEasting = EastingTextBox.Text;
+            }
+            ShowPosition();
+        }
+
+        private void NorthingTextBox_TextChanged(object sender, EventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                RecData.CurrentRecording.RecordingNorthing = NorthingTextBox.Text;
+            }
+            ShowPosition();
+        }
+
+        /// <summary>
+        /// Shows the latitude and longitude, in degrees, of the easting and northing typed. An
+        /// empty or non-numeric field shows no position.
+        /// </summary>
+        private void ShowPosition()
+        {
+            double E, N;
+            if (double.TryParse(EastingTextBox.Text, out E) && double.TryParse(NorthingTextBox.Text, out N))
+            {
+                Position.ConvertNZTM(E, N);
+                PositionLabel.Text = String.Format("Lat {0:F5}, Long {1:F5}", Position.Latitude * 180.0 / Math.PI, Position.Longitude * 180.0 / Math.PI);
+            }
+            else
+            {
+                PositionLabel.Text = "";
+            }
+        }
+        #endregion
+
+        #region Save, fix and delete
+        private void SaveButton_Click(object sender, EventArgs e)
+        {
+            Exception Er = RecData.SaveData(BaseFolder);
+            if (Er != null)
+            {
+                MessageBox.Show(Er.Message, "Save");
+            }
+        }
+
+        /// <summary>
+        /// Repairs the data already opened against the files now in the survey folder.
+        /// </summary>
+        private void FixButton_Click(object sender, EventArgs e)
+        {
+            String[] Folders = null;
+            int? Corrections = RecData.TryFixData(BaseFolder, ref Folders);
+            MessageBox.Show((Corrections == null) ? Folders[0] : Corrections + " correction(s) made", "Fix");
+            ListSites();
+        }
+
+        private void DeleteButton_Click(object sender, EventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                RecData.RemoveRecording();
+                ShowRecording();
             }
         }
         #endregion

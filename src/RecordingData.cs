@@ -132,10 +132,10 @@ namespace Bat_Search_Play
         }
         
         /// <summary>
-        /// Removes the record at the current position in the selected folder and can move the
-        /// position back by one.
+        /// Removes the record at the current position in the selected folder and moves the
+        /// position back by one, unless it is at the first file.
         /// </summary>
-        public void RemoveRecording() { TheRecData[SelectedFolder].RemoveAt(CurrentFileNumber); if (CurrentFileNumber > 1) { CurrentFileNumber--; } } // removes current file (silently, I hope)
+        public void RemoveRecording() { TheRecData[SelectedFolder].RemoveAt(CurrentFileNumber); if (CurrentFileNumber > 0) { CurrentFileNumber--; } } // removes current file (silently, I hope)
 
         // generate chart start-end date ranges
         public DateTime StartTime (bool AllFolders)
@@ -598,11 +598,14 @@ namespace Bat_Search_Play
             // Paths from GetDirectories keep the "." prefix, for example ".\Site1". The stored
             // RecordingFolderName values are compared against that form.
             System.IO.Directory.SetCurrentDirectory(ListBoxBaseFolder);
-            AllTheFolders = Directory.GetDirectories(".");
+            string[] SiteFolders = Directory.GetDirectories(".");
+            // The loop walks its own array, and AllTheFolders has room for the 10 messages.
+            AllTheFolders = new string[Math.Max(SiteFolders.Length, 10)];
+            SiteFolders.CopyTo(AllTheFolders, 0);
 
             // k follows the directory order returned by GetDirectories, so array slots line up
             // with that order and not with any earlier load.
-            foreach (string Thefolder in AllTheFolders)
+            foreach (string Thefolder in SiteFolders)
             {
                 try
                 {
@@ -632,7 +635,10 @@ namespace Bat_Search_Play
                     {
                         // Mismatch messages overwrite the folder names from slot 0 onward. After
                         // this loop, the array holds messages and not folders.
-                        AllTheFolders[Mismatches] = NumFileCheck.ToString() + " extra bmp file(s) in folder (" + Thefolder + ")";
+                        if (Mismatches < 10)
+                        {
+                            AllTheFolders[Mismatches] = NumFileCheck.ToString() + " extra bmp file(s) in folder (" + Thefolder + ")";
+                        }
                         Mismatches++;
                     }
                     for (int j = 0; j < TheRecData[k].Count; j++)       // also (if we had to hand-edit the folder name) check the folder names match in the xml file

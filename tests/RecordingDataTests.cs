@@ -72,5 +72,64 @@ namespace Bat_Search_Play.Tests
             Assert.Equal(0, RecData.FilesInFolder);
             Assert.Null(RecData.CurrentRecording);
         }
+
+        [Fact]
+        public void ClassifyDescribeAndSaveComeBackOnOpen()
+        {
+            MakeSite("SiteA", "20050101_215359", "20050101_221500");
+            Open("SiteA");
+            RecData.CurrentRecording.AssignedBatCategory = BatRecording.BatCategories.LT;
+            RecData.CurrentRecording.AssignedSite = "Ridge Track";
+            RecData.CurrentRecording.AssignedUser = "Ann";
+            RecData.CurrentRecording.RecordingEasting = "1748735";
+            RecData.CurrentRecording.RecordingNorthing = "5427916";
+            RecData.SetWhichFile(2);
+            RecData.CurrentRecording.AssignedBatCategory = BatRecording.BatCategories.ST;
+
+            Assert.Null(RecData.SaveData(BaseFolder));
+            Assert.Equal(0, Open("SiteA"));
+            Assert.Equal(BatRecording.BatCategories.LT, RecData.AssignedCat(1));
+            Assert.Equal(BatRecording.BatCategories.ST, RecData.AssignedCat(2));
+            Assert.Equal(new[] { "Ridge Track", "Ann", "1748735", "5427916" }, new[] { RecData.CurrentRecording.AssignedSite, RecData.CurrentRecording.AssignedUser, RecData.CurrentRecording.RecordingEasting, RecData.CurrentRecording.RecordingNorthing });
+            Assert.Contains("Ridge Track,Long tail,./SiteA,./20050101_215359.bmp,Ann".Replace('/', Path.DirectorySeparatorChar), File.ReadAllText(Path.Combine(BaseFolder, "BatSearch.csv")));
+        }
+
+        [Fact]
+        public void ReopenReportsChangedFilesAndFixRepairsThem()
+        {
+            MakeSite("SiteA", "20050101_190000", "20050101_200000", "20050101_210000", "20050101_220000");
+            Open("SiteA");
+            Assert.Null(RecData.SaveData(BaseFolder));
+            MakeSite("SiteA", "20050101_230000", "20050101_233000");
+            File.Delete(Path.Combine(BaseFolder, "SiteA", "20050101_200000.bmp"));
+            Directory.Move(Path.Combine(BaseFolder, "SiteA"), Path.Combine(BaseFolder, "Ridge"));
+
+            // More messages than site folders: 1 extra bitmap, 4 folder names, 1 missing file.
+            String[] Folders = null;
+            RecData.Clear();
+            Assert.Equal(6, RecData.OpenData(BaseFolder, ref Folders));
+            Assert.StartsWith("1 extra bmp", Folders[0]);
+            Assert.StartsWith("File does not exist", Folders[5]);
+
+            Assert.Equal(2 + 4 + 1, RecData.TryFixData(BaseFolder, ref Folders));
+            Assert.Null(RecData.SaveData(BaseFolder));
+            Assert.Equal(0, Open("Ridge"));
+            Assert.Equal(5, RecData.FilesInFolder);
+        }
+
+        [Fact]
+        public void DeleteShowsTheRecordingBeforeIt()
+        {
+            MakeSite("SiteA", "20050101_190000", "20050101_200000");
+            Open("SiteA");
+            RecData.SetWhichFile(2);
+            RecData.RemoveRecording();
+            Assert.Equal(1, RecData.WhichFile);
+            Assert.Equal(new DateTime(2005, 1, 1, 19, 0, 0), RecData.CurrentRecording.RecTime);
+
+            RecData.RemoveRecording();
+            Assert.Equal(0, RecData.FilesInFolder);
+            Assert.Null(RecData.CurrentRecording);
+        }
     }
 }
