@@ -34,6 +34,9 @@ namespace Bat_Search_Play
             this.DeleteButton = new System.Windows.Forms.Button();
             this.PreviousButton = new System.Windows.Forms.Button();
             this.NextButton = new System.Windows.Forms.Button();
+            this.FindButton = new System.Windows.Forms.Button();
+            this.ChartButton = new System.Windows.Forms.Button();
+            this.ExportButton = new System.Windows.Forms.Button();
             this.SiteListBox = new System.Windows.Forms.ListBox();
             this.CategoryLabel = new System.Windows.Forms.Label();
             this.CategoryComboBox = new System.Windows.Forms.ComboBox();
@@ -46,13 +49,19 @@ namespace Bat_Search_Play
             this.NorthingLabel = new System.Windows.Forms.Label();
             this.NorthingTextBox = new System.Windows.Forms.TextBox();
             this.PositionLabel = new System.Windows.Forms.Label();
+            this.FilterLabel = new System.Windows.Forms.Label();
+            this.AllSitesCheckBox = new System.Windows.Forms.CheckBox();
             this.FileNumberLabel = new System.Windows.Forms.Label();
             this.FileNameLabel = new System.Windows.Forms.Label();
             this.FileTimeLabel = new System.Windows.Forms.Label();
             this.RecordingPanel = new System.Windows.Forms.Panel();
             this.RecordingPictureBox = new System.Windows.Forms.PictureBox();
+            this.MeasureLabel = new System.Windows.Forms.Label();
+            this.ChartPictureBox = new System.Windows.Forms.PictureBox();
+            this.CountsLabel = new System.Windows.Forms.Label();
             this.RecordingPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.RecordingPictureBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ChartPictureBox)).BeginInit();
             this.SuspendLayout();
             // 
             // OpenButton
@@ -120,6 +129,36 @@ namespace Bat_Search_Play
             this.NextButton.Text = "Next";
             this.NextButton.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             this.NextButton.Click += new System.EventHandler(this.NextButton_Click);
+            // 
+            // FindButton
+            // 
+            this.FindButton.Location = new System.Drawing.Point(612, 8);
+            this.FindButton.Name = "FindButton";
+            this.FindButton.Size = new System.Drawing.Size(90, 28);
+            this.FindButton.TabIndex = 6;
+            this.FindButton.Text = "Find";
+            this.FindButton.Click += new System.EventHandler(this.FindButton_Click);
+            // 
+            // ChartButton
+            // 
+            this.ChartButton.Image = global::Bat_Search_Play.Properties.Resources.base_charts;
+            this.ChartButton.Location = new System.Drawing.Point(760, 8);
+            this.ChartButton.Name = "ChartButton";
+            this.ChartButton.Size = new System.Drawing.Size(90, 28);
+            this.ChartButton.TabIndex = 7;
+            this.ChartButton.Text = "Chart";
+            this.ChartButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.ChartButton.Click += new System.EventHandler(this.ChartButton_Click);
+            // 
+            // ExportButton
+            // 
+            this.ExportButton.Enabled = false;
+            this.ExportButton.Location = new System.Drawing.Point(856, 8);
+            this.ExportButton.Name = "ExportButton";
+            this.ExportButton.Size = new System.Drawing.Size(90, 28);
+            this.ExportButton.TabIndex = 8;
+            this.ExportButton.Text = "Export";
+            this.ExportButton.Click += new System.EventHandler(this.ExportButton_Click);
             // 
             // SiteListBox
             // 
@@ -212,6 +251,22 @@ namespace Bat_Search_Play
             this.PositionLabel.Name = "PositionLabel";
             this.PositionLabel.Size = new System.Drawing.Size(220, 16);
             // 
+            // FilterLabel
+            // 
+            this.FilterLabel.Location = new System.Drawing.Point(8, 436);
+            this.FilterLabel.Name = "FilterLabel";
+            this.FilterLabel.Size = new System.Drawing.Size(220, 16);
+            this.FilterLabel.Text = "Categories to find and chart";
+            // 
+            // AllSitesCheckBox
+            // 
+            this.AllSitesCheckBox.Location = new System.Drawing.Point(8, 618);
+            this.AllSitesCheckBox.Name = "AllSitesCheckBox";
+            this.AllSitesCheckBox.Size = new System.Drawing.Size(220, 20);
+            this.AllSitesCheckBox.TabIndex = 25;
+            this.AllSitesCheckBox.Text = "All sites";
+            this.AllSitesCheckBox.CheckedChanged += new System.EventHandler(this.AllSitesCheckBox_CheckedChanged);
+            // 
             // FileNumberLabel
             // 
             this.FileNumberLabel.Location = new System.Drawing.Point(236, 46);
@@ -238,7 +293,7 @@ namespace Bat_Search_Play
             this.RecordingPanel.Controls.Add(this.RecordingPictureBox);
             this.RecordingPanel.Location = new System.Drawing.Point(236, 70);
             this.RecordingPanel.Name = "RecordingPanel";
-            this.RecordingPanel.Size = new System.Drawing.Size(1046, 560);
+            this.RecordingPanel.Size = new System.Drawing.Size(1046, 520);
             this.RecordingPanel.TabIndex = 30;
             // 
             // RecordingPictureBox
@@ -247,6 +302,28 @@ namespace Bat_Search_Play
             this.RecordingPictureBox.Name = "RecordingPictureBox";
             this.RecordingPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.RecordingPictureBox.TabStop = false;
+            this.RecordingPictureBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RecordingPictureBox_MouseDown);
+            this.RecordingPictureBox.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RecordingPictureBox_MouseUp);
+            // 
+            // MeasureLabel
+            // 
+            this.MeasureLabel.Location = new System.Drawing.Point(908, 46);
+            this.MeasureLabel.Name = "MeasureLabel";
+            this.MeasureLabel.Size = new System.Drawing.Size(200, 20);
+            // 
+            // ChartPictureBox
+            // 
+            this.ChartPictureBox.Location = new System.Drawing.Point(236, 600);
+            this.ChartPictureBox.Name = "ChartPictureBox";
+            this.ChartPictureBox.Size = new System.Drawing.Size(1024, 128);
+            this.ChartPictureBox.TabStop = false;
+            this.ChartPictureBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.ChartPictureBox_MouseClick);
+            // 
+            // CountsLabel
+            // 
+            this.CountsLabel.Location = new System.Drawing.Point(236, 736);
+            this.CountsLabel.Name = "CountsLabel";
+            this.CountsLabel.Size = new System.Drawing.Size(1046, 20);
             // 
             // Form1
             // 
@@ -259,6 +336,9 @@ namespace Bat_Search_Play
             this.Controls.Add(this.DeleteButton);
             this.Controls.Add(this.PreviousButton);
             this.Controls.Add(this.NextButton);
+            this.Controls.Add(this.FindButton);
+            this.Controls.Add(this.ChartButton);
+            this.Controls.Add(this.ExportButton);
             this.Controls.Add(this.SiteListBox);
             this.Controls.Add(this.CategoryLabel);
             this.Controls.Add(this.CategoryComboBox);
@@ -271,15 +351,21 @@ namespace Bat_Search_Play
             this.Controls.Add(this.NorthingLabel);
             this.Controls.Add(this.NorthingTextBox);
             this.Controls.Add(this.PositionLabel);
+            this.Controls.Add(this.FilterLabel);
+            this.Controls.Add(this.AllSitesCheckBox);
             this.Controls.Add(this.FileNumberLabel);
             this.Controls.Add(this.FileNameLabel);
             this.Controls.Add(this.FileTimeLabel);
             this.Controls.Add(this.RecordingPanel);
+            this.Controls.Add(this.MeasureLabel);
+            this.Controls.Add(this.ChartPictureBox);
+            this.Controls.Add(this.CountsLabel);
             this.Name = "Form1";
             this.Text = "Bat Search Play";
             this.RecordingPanel.ResumeLayout(false);
             this.RecordingPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.RecordingPictureBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ChartPictureBox)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -292,6 +378,9 @@ namespace Bat_Search_Play
         private System.Windows.Forms.Button DeleteButton;
         private System.Windows.Forms.Button PreviousButton;
         private System.Windows.Forms.Button NextButton;
+        private System.Windows.Forms.Button FindButton;
+        private System.Windows.Forms.Button ChartButton;
+        private System.Windows.Forms.Button ExportButton;
         private System.Windows.Forms.ListBox SiteListBox;
         private System.Windows.Forms.Label CategoryLabel;
         private System.Windows.Forms.ComboBox CategoryComboBox;
@@ -304,10 +393,15 @@ namespace Bat_Search_Play
         private System.Windows.Forms.Label NorthingLabel;
         private System.Windows.Forms.TextBox NorthingTextBox;
         private System.Windows.Forms.Label PositionLabel;
+        private System.Windows.Forms.Label FilterLabel;
+        private System.Windows.Forms.CheckBox AllSitesCheckBox;
         private System.Windows.Forms.Label FileNumberLabel;
         private System.Windows.Forms.Label FileNameLabel;
         private System.Windows.Forms.Label FileTimeLabel;
         private System.Windows.Forms.Panel RecordingPanel;
         private System.Windows.Forms.PictureBox RecordingPictureBox;
+        private System.Windows.Forms.Label MeasureLabel;
+        private System.Windows.Forms.PictureBox ChartPictureBox;
+        private System.Windows.Forms.Label CountsLabel;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -28,6 +29,12 @@ namespace Bat_Search_Play
         /// Converts the NZTM easting and northing typed into latitude and longitude.
         /// </summary>
         NZTM200 Position = new NZTM200();
+
+        /// <summary>
+        /// One check box per category, in the order of BatCategories.CatStrings, so that the
+        /// index of a box is its category number. Find and Chart use the ones checked.
+        /// </summary>
+        CheckBox[] CategoryCheckBoxes = new CheckBox[BatRecording.BatCategories.CATS];
         #endregion
 
         public Form1()
@@ -36,6 +43,16 @@ namespace Bat_Search_Play
             RecData.Clear();
             CategoryComboBox.Items.AddRange(BatRecording.BatCategories.CatStrings);
             Position.initialise();
+            for (int Cat = 0; Cat < BatRecording.BatCategories.CATS; Cat++)
+            {
+                CategoryCheckBoxes[Cat] = new CheckBox();
+                CategoryCheckBoxes[Cat].Text = BatRecording.BatCategories.CatStrings[Cat];
+                CategoryCheckBoxes[Cat].Checked = true;
+                CategoryCheckBoxes[Cat].Location = new Point(8, 454 + 20 * Cat);
+                CategoryCheckBoxes[Cat].Size = new Size(220, 20);
+                Controls.Add(CategoryCheckBoxes[Cat]);
+            }
+            ShowCounts();
         }
 
         #region Open and browse
@@ -61,6 +78,7 @@ namespace Bat_Search_Play
             }
             SaveButton.Enabled = true;
             FixButton.Enabled = true;
+            ExportButton.Enabled = true;
             ListSites();
         }
 
@@ -114,6 +132,8 @@ namespace Bat_Search_Play
         private void ShowRecording()
         {
             BatRecording Current = RecData.CurrentRecording;
+            ShowCounts();
+            MeasureLabel.Text = "";
             if (RecordingPictureBox.Image != null)
             {
                 RecordingPictureBox.Image.Dispose();
@@ -162,6 +182,7 @@ namespace Bat_Search_Play
             {
                 RecData.CurrentRecording.AssignedBatCategory = CategoryComboBox.SelectedIndex;
             }
+            ShowCounts();
         }
 
         private void SiteTextBox_TextChanged(object sender, EventArgs e)
@@ -170,6 +191,7 @@ namespace Bat_Search_Play
             {
                 RecData.CurrentRecording.AssignedSite = SiteTextBox.Text;
             }
+            ShowCounts();
         }
 
         private void ObserverTextBox_TextChanged(object sender, EventArgs e)
@@ -245,6 +267,115 @@ namespace Bat_Search_Play
                 RecData.RemoveRecording();
                 ShowRecording();
             }
+        }
+        #endregion
+
+        #region Find, chart, measure, export and counts
+        /// <summary>
+        /// The category check boxes as a flag per category number.
+        /// </summary>
+        private bool[] CheckedCategories()
+        {
+            bool[] Checked = new bool[BatRecording.BatCategories.CATS];
+            for (int Cat = 0; Cat < Checked.Length; Cat++)
+            {
+                Checked[Cat] = CategoryCheckBoxes[Cat].Checked;
+            }
+            return Checked;
+        }
+
+        /// <summary>
+        /// Moves to the recording of a checked category nearest to the current one in this folder.
+        /// </summary>
+        private void FindButton_Click(object sender, EventArgs e)
+        {
+            List<int> EnabledCategories = new List<int>();
+            bool[] Checked = CheckedCategories();
+            for (int Cat = 0; Cat < Checked.Length; Cat++)
+            {
+                if (Checked[Cat])
+                {
+                    EnabledCategories.Add(Cat);
+                }
+            }
+            int? Found = RecData.FindNextValidFile(EnabledCategories);
+            if (Found == null)
+            {
+                MessageBox.Show("This folder has no recording of the checked categories.", "Find");
+                return;
+            }
+            RecData.SetWhichFile(Found.Value);
+            ShowRecording();
+        }
+
+        private void ChartButton_Click(object sender, EventArgs e)
+        {
+            if (ChartPictureBox.Image != null)
+            {
+                ChartPictureBox.Image.Dispose();
+            }
+            ChartPictureBox.Image = RecData.CreateChart(AllSitesCheckBox.Checked, CheckedCategories());
+        }
+
+        /// <summary>
+        /// A click near a dot of the chart shows that recording, in its own site folder.
+        /// </summary>
+        private void ChartPictureBox_MouseClick(object sender, MouseEventArgs e)
+        {
+            String[] Dot = RecData.FindChartDot(e.X, e.Y);
+            if (Dot != null)
+            {
+                SiteListBox.SelectedIndex = SiteListBox.Items.IndexOf(Path.GetFileName(Dot[0]));
+                RecData.SetWhichFile(RecData.FindFileIndex(Dot[1]));
+                ShowRecording();
+            }
+        }
+
+        private void RecordingPictureBox_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                RecData.CurrentRecording.MeasureTimeFrom = e.X;
+            }
+        }
+
+        private void RecordingPictureBox_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (RecData.CurrentRecording != null)
+            {
+                MeasureLabel.Text = "Measured: " + RecData.CurrentRecording.MeasureTimeTo(e.X) + " ms";
+            }
+        }
+
+        private void ExportButton_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog Export = new SaveFileDialog();
+            Export.Filter = "CSV files (*.csv)|*.csv";
+            if (Export.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            int Exported = RecData.ExportData(BaseFolder, AllSitesCheckBox.Checked, Export.FileName);
+            MessageBox.Show((Exported < 0) ? "The export failed." : Exported + " recording(s) exported", "Export");
+        }
+
+        private void AllSitesCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            ShowCounts();
+        }
+
+        /// <summary>
+        /// Shows the count of each category and of the sites, for all sites or the selected folder
+        /// as "All sites" says, and the count of all files.
+        /// </summary>
+        private void ShowCounts()
+        {
+            String Counts = "";
+            for (int Cat = 0; Cat < BatRecording.BatCategories.CATS; Cat++)
+            {
+                Counts += BatRecording.BatCategories.CatStrings[Cat] + ": " + RecData.FilesOfCategory(Cat, AllSitesCheckBox.Checked) + "   ";
+            }
+            CountsLabel.Text = Counts + "Sites: " + RecData.SiteCount(AllSitesCheckBox.Checked) + "   All files: " + RecData.TotalFileCount();
         }
         #endregion
     }

@@ -180,7 +180,15 @@ namespace Bat_Search_Play
             }
             else
             {
-                Start = TheRecData[SelectedFolder][0].RecTime;
+                // An empty selected folder leaves MaxValue, and EndTime gives null for it, so
+                // CreateChart draws nothing.
+                try
+                {
+                    Start = TheRecData[SelectedFolder][0].RecTime;
+                }
+                catch
+                {
+                }
                 foreach ( BatRecording R in TheRecData[SelectedFolder])
                 {
                     if ( R.RecTime != DateTime.MaxValue )

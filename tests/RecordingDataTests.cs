@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Bat_Search_Play.Tests
@@ -45,9 +48,40 @@ namespace Bat_Search_Play.Tests
             String[] Folders = null;
             RecData.Clear();
             int? Mismatches = RecData.OpenData(BaseFolder, ref Folders);
+            Select(Site);
+            return Mismatches;
+        }
+
+        /// <summary>
+        /// Chooses a site in the list as Form1 does: its folder slot, file 1.
+        /// </summary>
+        void Select(String Site)
+        {
             RecData.SetWhichFolder(Array.IndexOf(Directory.GetDirectories(BaseFolder), Path.Combine(BaseFolder, Site)));
             RecData.SetWhichFile(1);
-            return Mismatches;
+        }
+
+        /// <summary>
+        /// Opens a survey of two sites over two nights, and an empty site, classified as the
+        /// window does it. Ridge is left selected.
+        /// </summary>
+        void OpenClassifiedSurvey()
+        {
+            MakeSite("Ridge", "20050101_193000", "20050101_214500", "20050102_203000");
+            MakeSite("Stream", "20050101_213000");
+            MakeSite("Empty");
+            Open("Stream");
+            RecData.CurrentRecording.AssignedBatCategory = BatRecording.BatCategories.BOTH;
+            RecData.CurrentRecording.AssignedSite = "Stream";
+            Select("Ridge");
+            int[] Categories = { BatRecording.BatCategories.LT, BatRecording.BatCategories.ST, BatRecording.BatCategories.LT };
+            for (int File = 1; File <= 3; File++)
+            {
+                RecData.SetWhichFile(File);
+                RecData.CurrentRecording.AssignedBatCategory = Categories[File - 1];
+                RecData.CurrentRecording.AssignedSite = "Ridge";
+            }
+            RecData.SetWhichFile(1);
         }
 
         [Fact]
@@ -130,6 +164,70 @@ namespace Bat_Search_Play.Tests
             RecData.RemoveRecording();
             Assert.Equal(0, RecData.FilesInFolder);
             Assert.Null(RecData.CurrentRecording);
+        }
+
+        [Fact]
+        public void FindMovesToTheNearestRecordingOfTheCheckedCategories()
+        {
+            OpenClassifiedSurvey();
+            Assert.Equal(2, RecData.FindNextValidFile(new List<int> { BatRecording.BatCategories.ST }));
+            RecData.SetWhichFile(2);
+            // Files 1 and 3 are equally near: the first is taken.
+            Assert.Equal(1, RecData.FindNextValidFile(new List<int> { BatRecording.BatCategories.LT, BatRecording.BatCategories.BOTH }));
+            Assert.Null(RecData.FindNextValidFile(new List<int>()));
+        }
+
+        [Fact]
+        public void ChartDotsOpenTheirRecordingAndEmptyFoldersDrawNothing()
+        {
+            OpenClassifiedSurvey();
+            bool[] AllChecked = { true, true, true, true, true, true, true, true };
+            Bitmap Chart = RecData.CreateChart(true, AllChecked);
+            Assert.Equal(new Size(1024, 128), Chart.Size);
+            // 21:30 on the first night: the chart runs 19:00 to 21:00 the next day, 904 px from
+            // x = 100; the Both row is y = 87 to 90.
+            int X = 100 + (int)(904.0 / (26 * 60) * 150);
+            String[] Dot = RecData.FindChartDot(X + 2, 90);
+            Assert.Equal(new[] { "./Stream", "./20050101_213000.bmp" }, Dot.Select(Name => Name.Replace(Path.DirectorySeparatorChar, '/')));
+            Assert.Null(RecData.FindChartDot(X + 2, 10));
+            Select("Stream");
+            Assert.Equal(1, RecData.FindFileIndex(Dot[1]));
+
+            RecData.CreateChart(false, new bool[8]);
+            Assert.Null(RecData.FindChartDot(X + 2, 90));
+
+            Select("Empty");
+            RecData.CreateChart(false, AllChecked);
+            Assert.Null(RecData.FindChartDot(X + 2, 90));
+        }
+
+        [Fact]
+        public void MeasuresTimeOnTheSpectrogram()
+        {
+            OpenClassifiedSurvey();
+            RecData.CurrentRecording.MeasureTimeFrom = 612;
+            Assert.Equal(3000, RecData.CurrentRecording.MeasureTimeTo(100));
+        }
+
+        [Fact]
+        public void ExportWritesCountsPerSiteOrFails()
+        {
+            OpenClassifiedSurvey();
+            String Export = Path.Combine(BaseFolder, "counts.csv");
+            Assert.Equal(4, RecData.ExportData(BaseFolder, true, Export));
+            Assert.Equal(new[] { "Site,Unassigned,Non-bat,Unknown,Long tail,Short tail,Possible LT,Possible ST,Both", "Stream,0,0,0,0,0,0,0,1", "Ridge,0,0,0,2,1,0,0,0" }, File.ReadAllLines(Export));
+            Assert.Equal(3, RecData.ExportData(BaseFolder, false, Export));
+            Assert.Equal(-1, RecData.ExportData(BaseFolder, true, Path.Combine(BaseFolder, "Ridge")));
+        }
+
+        [Fact]
+        public void CountsFollowTheAllSitesChoice()
+        {
+            OpenClassifiedSurvey();
+            Assert.Equal(new[] { 2, 2, 0, 2, 1, 4 }, new[] { RecData.FilesOfCategory(BatRecording.BatCategories.LT, true), RecData.FilesOfCategory(BatRecording.BatCategories.LT, false), RecData.FilesOfCategory(BatRecording.BatCategories.BOTH, false), RecData.SiteCount(true), RecData.SiteCount(false), RecData.TotalFileCount() });
+            // A recording with no site text adds no site.
+            RecData.CurrentRecording.AssignedSite = "";
+            Assert.Equal(1, RecData.SiteCount(false));
         }
     }
 }
