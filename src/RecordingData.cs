@@ -161,7 +161,9 @@ namespace Bat_Search_Play
                     }
                     break;      
                 }
-                if ( Start != DateTime.MaxValue)
+                // The search runs even when the seed is an undated recording (MaxValue), so a
+                // first recording with no time does not hide the dated ones.
+                if ( TheRecData.Any(folder => folder.Count > 0))
                 {
                     foreach ( List<BatRecording> folder in TheRecData)
                     {
@@ -248,6 +250,9 @@ namespace Bat_Search_Play
                 try
                 {
                     End = TheRecData[SelectedFolder][0].RecTime;
+                    // As for all folders, the seed only shows that the folder has a recording. An
+                    // undated first recording (MaxValue) would otherwise stay the end.
+                    End = DateTime.MinValue;
                     foreach ( BatRecording R in TheRecData[SelectedFolder])
                     {
                         if ( R.RecTime != DateTime.MaxValue )
@@ -484,6 +489,8 @@ namespace Bat_Search_Play
                 }
                Display.DrawLine(System.Drawing.Pens.Black, 100, 110, 1020, 110);
             }
+            TimeFont.Dispose();
+            Display.Dispose();
             return plot;
         }
 
@@ -636,13 +643,24 @@ namespace Bat_Search_Play
                     Stream Getinfo = File.Open("BatData.xml", FileMode.Open);
                     XmlSerializer read = new XmlSerializer(TheRecData[0].GetType());
                     XmlReader SafeReader = XmlReader.Create(Getinfo, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
-                    TheRecData[k] = (List<BatRecording>)read.Deserialize(SafeReader);
-                    Getinfo.Close();
+                    try
+                    {
+                        TheRecData[k] = (List<BatRecording>)read.Deserialize(SafeReader);
+                    }
+                    catch (Exception Er)
+                    {
+                        AllTheFolders[0] = Er.Message;
+                        return null;
+                    }
+                    finally
+                    {
+                        Getinfo.Close();
+                    }
                     int NumFileCheck = files.Count() - TheRecData[k].Count;
                     if (NumFileCheck > 0)          // we found a different number of bitmaps compared to our recorded list of recording files, this folder is a mismatch!
                     {
                         // Mismatch messages overwrite the folder names from slot 0 onward. After
-                        // this loop, the array holds messages and not folders.
+                        // this loop, its first slots hold messages and not folders.
                         if (Mismatches < 10)
                         {
                             AllTheFolders[Mismatches] = NumFileCheck.ToString() + " extra bmp file(s) in folder (" + Thefolder + ")";
@@ -727,8 +745,19 @@ namespace Bat_Search_Play
                     Stream Getinfo = File.Open("BatData.xml", FileMode.Open);
                     XmlSerializer read = new XmlSerializer(TheRecData[0].GetType());
                     XmlReader SafeReader = XmlReader.Create(Getinfo, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null });
-                    TheRecData[k] = (List<BatRecording>)read.Deserialize(SafeReader);
-                    Getinfo.Close();
+                    try
+                    {
+                        TheRecData[k] = (List<BatRecording>)read.Deserialize(SafeReader);
+                    }
+                    catch (Exception Er)
+                    {
+                        AllTheFolders[0] = Er.Message;
+                        return null;
+                    }
+                    finally
+                    {
+                        Getinfo.Close();
+                    }
                     int NumFileCheck = files.Count() - TheRecData[k].Count;
                     // New bitmaps are only looked for when there are more files than records.
                     if (NumFileCheck > 0)          // we found a different number of bitmaps compared to our recorded list of recording files, this folder is a mismatch!

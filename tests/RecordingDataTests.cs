@@ -199,6 +199,15 @@ namespace Bat_Search_Play.Tests
             Select("Empty");
             RecData.CreateChart(false, AllChecked);
             Assert.Null(RecData.FindChartDot(X + 2, 90));
+
+            // An undated first recording hides neither the dated ones nor the end of the chart.
+            MakeSite("Ridge", "0001");
+            MakeSite("Stream", "0001");
+            Open("Ridge");
+            RecData.CreateChart(true, AllChecked);
+            Assert.Equal("20050101_213000.bmp", Path.GetFileName(RecData.FindChartDot(X + 2, 5)[1]));
+            RecData.CreateChart(false, AllChecked);
+            Assert.Equal("20050101_193000.bmp", Path.GetFileName(RecData.FindChartDot(100 + (int)(904.0 / (26 * 60) * 30) + 2, 5)[1]));
         }
 
         [Fact]
