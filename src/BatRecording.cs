@@ -174,7 +174,6 @@ namespace Bat_Search_Play
             // Every path resets the category, user and site and stores the names given. Parse
             // failures are caught, so a bad name gives FileTime = DateTime.MaxValue and no
             // exception reaches the caller. The same object is returned.
-            System.DateTime ConvDateTime;
             try 
             {
                 // The name is cut after the last directory separator. With none, LastIndexOf gives
@@ -200,10 +199,9 @@ namespace Bat_Search_Play
                             NDTime = NDTime.Replace("_", " ");
                             NDTime = NDTime.Insert(4, "/");
                             NDTime = NDTime.Insert(2, "/");
-                            ConvDateTime = Convert.ToDateTime(NDTime);
                             
-                            FileTime =  ConvDateTime;
-                            RecCat = 0;
+                            FileTime = Convert.ToDateTime(NDTime);
+                            RecCat = BatCategories.UNASS;
                             User = "";
                             Site = "";
         
@@ -223,10 +221,9 @@ namespace Bat_Search_Play
                             NDTime = NDTime.Replace("_", " ");
                             NDTime = NDTime.Insert(6, "/");
                             NDTime = NDTime.Insert(4, "/");
-                            ConvDateTime = Convert.ToDateTime(NDTime);
 
-                            FileTime =  ConvDateTime;
-                            RecCat = 0;
+                            FileTime = Convert.ToDateTime(NDTime);
+                            RecCat = BatCategories.UNASS;
                             User = "";
                             Site = "";
 
@@ -240,7 +237,7 @@ namespace Bat_Search_Play
                         {
                             //No recognised date in the file name
                             FileTime = DateTime.MaxValue;
-                            RecCat = 0;
+                            RecCat = BatCategories.UNASS;
                             User = "";
                             Site = "";
 
@@ -255,7 +252,7 @@ namespace Bat_Search_Play
             {//No recognised date in the file name
                 // Reached on a missing dot or digits that do not form a valid date and time.
                 FileTime = DateTime.MaxValue;
-                RecCat = 0;
+                RecCat = BatCategories.UNASS;
                 User = "";
                 Site = "";
 
