@@ -342,13 +342,13 @@ namespace Bat_Search_Play
         {
             try
             {
-                // An out-of-range index returns category 0, the same value as a genuine category
-                // 0.
+                // An out-of-range index returns the unassigned category, the same value as a
+                // recording that is really unassigned.
                 return (TheRecData[SelectedFolder][RecIndex - 1].AssignedBatCategory);
             }
             catch
             {
-                return 0;
+                return BatRecording.BatCategories.UNASS;
             }
         }
 
@@ -377,7 +377,7 @@ namespace Bat_Search_Play
 
             Bitmap plot = new Bitmap(1024, 128);
 
-            Brush [] Pens = { Brushes.DarkGray, Brushes.Purple, Brushes.Firebrick, Brushes.DarkOrange, Brushes.Blue, Brushes.Olive, Brushes.DarkMagenta, Brushes.IndianRed};
+            Brush [] CategoryBrushes = { Brushes.DarkGray, Brushes.Purple, Brushes.Firebrick, Brushes.DarkOrange, Brushes.Blue, Brushes.Olive, Brushes.DarkMagenta, Brushes.IndianRed};
             Font TimeFont = new Font(FontFamily.GenericSerif, 8);
             Graphics Display = Graphics.FromImage(plot);
 
@@ -407,8 +407,8 @@ namespace Bat_Search_Play
             }
             if ( firstTime.HasValue && lastTime.HasValue)
             { 
-                StartTime = Convert.ToDateTime(firstTime);
-                EndTime = Convert.ToDateTime(lastTime);
+                StartTime = firstTime.Value;
+                EndTime = lastTime.Value;
 
                 // Rounds the chart start down to the whole hour. For example, 21:47 becomes 21:00.
                 TimeSpan timeBase = new TimeSpan(0, StartTime.Minute, 0);
@@ -435,7 +435,7 @@ namespace Bat_Search_Play
                 foreach (BatRecording RecPoint in AllRecordings)          // AllRecordings is a List<Recordings>
                 {
                     // CatChecked is indexed by category number, so it must have an entry for every
-                    // category a recording can hold. Pens only has 8 brushes.
+                    // category a recording can hold. CategoryBrushes only has 8 brushes.
                     if ( CatChecked[RecPoint.AssignedBatCategory] )
                     {
                         if (RecPoint.RecTime != DateTime.MaxValue)
@@ -447,7 +447,7 @@ namespace Bat_Search_Play
                             // example, category 2 plots at y = 27 to 30.
                             PosY = 3+ (int)(Scatter.NextDouble() * 4) + RecPoint.AssignedBatCategory * 12;
 
-                            Display.FillEllipse(Pens[RecPoint.AssignedBatCategory], PosX, PosY, 6, 6);
+                            Display.FillEllipse(CategoryBrushes[RecPoint.AssignedBatCategory], PosX, PosY, 6, 6);
                             DotPlot.PlotLocationX = PosX;
                             DotPlot.PlotLocationY = PosY;
                             DotPlot.PlotFolderName = RecPoint.RecordingFolderName;
@@ -462,7 +462,7 @@ namespace Bat_Search_Play
                 {
                     if ( CatChecked[PosY] )
                     {
-                        Display.DrawString(CatText.ToUpper(),TimeFont, Pens[PosY], 1, 3 + 12*PosY);
+                        Display.DrawString(CatText.ToUpper(),TimeFont, CategoryBrushes[PosY], 1, 3 + 12*PosY);
                     }
                     PosY++;
                 }
@@ -481,13 +481,13 @@ namespace Bat_Search_Play
                         PosX = (int)(100.0 + (TimeScale * minutes.TotalMinutes));
                         if (MinuteHand < PosX - 50)
                         {
-                            Display.DrawLine(System.Drawing.Pens.Black, PosX + 20, 110, PosX + 20, 120);
+                            Display.DrawLine(Pens.Black, PosX + 20, 110, PosX + 20, 120);
                             Display.DrawString((StartTime + minutes).ToShortTimeString(), TimeFont, Brushes.Black, PosX, 115);
                             MinuteHand = PosX;
                         }
                     }
                 }
-               Display.DrawLine(System.Drawing.Pens.Black, 100, 110, 1020, 110);
+               Display.DrawLine(Pens.Black, 100, 110, 1020, 110);
             }
             TimeFont.Dispose();
             Display.Dispose();
