@@ -366,7 +366,7 @@ namespace Bat_Search_Play
        
         public Bitmap CreateChart( bool AllSites, bool [] CatChecked)
         {
-            int PosX = 0, PosY, MinuteHand = -100;
+            int PosX = 0, PosY, LastTickX = -100;
             double TimeScale;
             DateTime? firstTime, lastTime; DateTime StartTime, EndTime; TimeSpan Span, minutes;
             // A new generator on every call means the vertical jitter changes on each redraw.
@@ -468,7 +468,7 @@ namespace Bat_Search_Play
                 }
               
                 // plot time ticks on the time axis
-                MinuteHand = 0;
+                LastTickX = 0;
                 // The loop steps one minute at a time across the whole span. A multi-day range
                 // therefore loops thousands of times.
                 for (minutes = TimeSpan.FromMinutes(0); minutes < Span; minutes = minutes.Add(TimeSpan.FromMinutes(1)))
@@ -479,11 +479,11 @@ namespace Bat_Search_Play
                     if ((StartTime + minutes).Minute == 0)
                     {
                         PosX = (int)(100.0 + (TimeScale * minutes.TotalMinutes));
-                        if (MinuteHand < PosX - 50)
+                        if (LastTickX < PosX - 50)
                         {
                             Display.DrawLine(Pens.Black, PosX + 20, 110, PosX + 20, 120);
                             Display.DrawString((StartTime + minutes).ToShortTimeString(), TimeFont, Brushes.Black, PosX, 115);
-                            MinuteHand = PosX;
+                            LastTickX = PosX;
                         }
                     }
                 }
